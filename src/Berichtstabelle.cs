@@ -61,15 +61,18 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
             // Vectron-Datei komplett einlesen.
             try
             {
-                // Cleared first, so a failed read leaves the list empty. The message is shown, the
-                // loop below runs zero times, and Save is still enabled.
+                // After a failed read the message is shown, and the totals and Save stay as they
+                // were.
                 Importliste.Clear();
                 Importliste.AddRange(File.ReadAllLines(Program.importFile));
             }
             catch (Exception axx)
             {
                 MessageBox.Show(axx.Message);
+                return;
             }
+            // Totals of an earlier import are replaced, not added to.
+            MeineDaten.Clear();
 
             pBarInput.Minimum = 0;
             // One step per input line, including lines that carry no data.
@@ -310,11 +313,14 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception axx)
             {
+                // The window stays open, so another path can be chosen.
+                MessageBox.Show(axx.Message);
+                return;
             }
-            // Also reached after a failed write, which shows no message. Closing the main form
-            // ends Application.Run, and ApplicationExit then writes the settings.
+            // Closing the main form ends Application.Run, and ApplicationExit then writes the
+            // settings.
             this.Close();
         }
     }
