@@ -36,7 +36,7 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
             {
                 Directory.CreateDirectory(settings);
             }
-            settings += "\\Berichtssettings.ini";
+            settings += "\\" + cSETTINGS;
             if (!File.Exists(settings))
             {
                 // Dispose releases the handle at once, so the StreamReader below can open the new
