@@ -66,9 +66,9 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
                 Importliste.Clear();
                 Importliste.AddRange(File.ReadAllLines(Program.importFile));
             }
-            catch (Exception axx)
+            catch (Exception ex)
             {
-                MessageBox.Show(axx.Message);
+                MessageBox.Show(ex.Message);
                 return;
             }
             // Totals of an earlier import are replaced, not added to.
@@ -86,9 +86,9 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
             int kassenschluessel = 0;
 
             // Vectron-Datei in eine Liste der Tageswerte wandeln
-            foreach (string ax in Importliste)
+            foreach (string line in Importliste)
             {
-                string[] tmp = ax.Split(';');
+                string[] tmp = line.Split(';');
                 // A line with semicolons is a header of "field,value" pairs. A line without them
                 // is a single comma-separated record.
                 if (tmp.Length > 1) // ein Satz
@@ -313,10 +313,10 @@ namespace de.pelmetix.apps.Berichtstabelle_V1
                     }
                 }
             }
-            catch (Exception axx)
+            catch (Exception ex)
             {
                 // The window stays open, so another path can be chosen.
-                MessageBox.Show(axx.Message);
+                MessageBox.Show(ex.Message);
                 return;
             }
             // Closing the main form ends Application.Run, and ApplicationExit then writes the
